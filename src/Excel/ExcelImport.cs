@@ -61,9 +61,9 @@ namespace Gallerex.Sdk.Excel
 
             ReportProgressChanged(backgroundWorker, 0, null, null);
 
-            // Creates the COM server registered under this CLSID. The cast throws
-            // InvalidCastException unless that object implements the Excel interop Application.
-            Application application = (Application)System.Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+            // With the Excel interop assembly this creates the COM class registered under CLSID
+            // 00024500-0000-0000-C000-000000000046, Excel's Application.
+            Application application = new Application();
 
             if (application != null)
             {

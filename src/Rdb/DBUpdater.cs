@@ -280,6 +280,7 @@ namespace Gallerex.Sdk.Rdb
             UpdateDB(backgroundWorker, connectionString, sqlList, 1, type2, percent);
 
             OnReportUpdateDBProgressChanged(backgroundWorker, percent, "all update complete...\n");
+            OnReportUpdateDBProgressComplete(backgroundWorker);
         }
 
 

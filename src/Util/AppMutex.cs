@@ -29,6 +29,9 @@ namespace Gallerex.Sdk.Util
             {
                 String msg = ToolMessageContainer.Instance.GetMessage(ToolMessageCode.MSG_ERR_DUPLICATE_APP);
                 MessageBox.Show(msg, ToolDataContainer.ToolName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                // Not taken, so Dispose must not release it.
+                mutex.Close();
+                mutex = null;
 
                 return false;
 
@@ -39,8 +42,8 @@ namespace Gallerex.Sdk.Util
         #region IDisposable
 
         /// <summary>
-        /// ReleaseMutex throws if this thread does not own the mutex. That can happen when
-        /// CheckDuplicateApp returned false or was called on another thread.
+        /// Releases the mutex only when CheckDuplicateApp took it. ReleaseMutex still throws if
+        /// CheckDuplicateApp was called on another thread.
         /// </summary>
         public void Dispose()
         {

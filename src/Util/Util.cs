@@ -4,6 +4,7 @@ using Gallerex.Sdk.Documents;
 using Gallerex.Sdk.Message;
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Gallerex.Sdk.Util
@@ -661,6 +662,32 @@ namespace Gallerex.Sdk.Util
     #endregion
 
     #region Utility Classes
+    public static class Util
+    {
+        /// <summary>
+        /// Copies the values of src's public instance fields, and of its public instance
+        /// properties that can be read and written, onto dst. The members are those of src's
+        /// runtime type, so dst must be of that type.
+        /// </summary>
+        public static void Copy(object src, object dst)
+        {
+            Type type = src.GetType();
+
+            foreach (PropertyInfo propertyInfo in type.GetProperties(BindingFlags.Instance | BindingFlags.Public))
+            {
+                if (propertyInfo.CanRead && propertyInfo.CanWrite)
+                {
+                    propertyInfo.SetValue(dst, propertyInfo.GetValue(src, null), null);
+                }
+            }
+
+            foreach (FieldInfo fieldInfo in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
+            {
+                fieldInfo.SetValue(dst, fieldInfo.GetValue(src));
+            }
+        }
+    }
+
     /// <summary>
     /// Each check takes the message from the previous one and only fills it when it is still null.
     /// Chained calls therefore keep the first error, and a final null means every check passed.

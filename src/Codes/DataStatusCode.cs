@@ -1,0 +1,8 @@
+namespace Gallerex.Sdk.Codes
+{
+    // データ登録ステータス
+    public enum DataStatusCode
+    {
+        UNKNOWN,
+    }
+}

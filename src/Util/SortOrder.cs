@@ -1,0 +1,8 @@
+namespace Gallerex.Sdk.Util
+{
+    public enum SortOrder
+    {
+        ASC,
+        DESC,
+    }
+}
