@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Gallerex.Sdk;
 using Gallerex.Sdk.Codes;
@@ -120,7 +121,7 @@ public static class TestHelper
     public static List<string> AnswerMessageBoxes(Action action, params string[] answers)
     {
         List<string> captions = new List<string>();
-        Timer timer = new Timer { Interval = 50 };
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
         timer.Tick += (sender, e) =>
         {
             foreach (Form form in new ArrayList(Application.OpenForms))
@@ -208,6 +209,8 @@ public static class TestHelper
             error = e.Error;
             Application.ExitThread();
         };
+        // The reports and the end are posted to the context that RunWorkerAsync finds.
+        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
         worker.RunWorkerAsync();
         Application.Run();
         if (error != null)
