@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
@@ -194,25 +195,51 @@ public static class TestHelper
     }
 
     /// <summary>
-    /// Runs doWork as a BackgroundWorker's DoWork under a Windows Forms message loop, as a tool
+    /// Takes what a BackgroundWorker posts, to be run on the thread that started it, as a tool's
+    /// UI thread does. Mono's WindowsFormsSynchronizationContext posts to the first thread that made
+    /// a control, which need not be the test's thread.
+    /// </summary>
+    private class PostQueue : SynchronizationContext
+    {
+        public readonly BlockingCollection<Action> Posted = new BlockingCollection<Action>();
+
+        public override void Post(SendOrPostCallback d, object state)
+        {
+            Posted.Add(() => d(state));
+        }
+    }
+
+    /// <summary>
+    /// Runs doWork as a BackgroundWorker's DoWork, takes its reports on this thread, as a tool
     /// does, and gives the ProgressReports in the order they arrived.
     /// </summary>
     public static List<ProgressReport> RunWorker(DoWorkEventHandler doWork)
     {
         List<ProgressReport> reports = new List<ProgressReport>();
         Exception error = null;
+        PostQueue postQueue = new PostQueue();
         BackgroundWorker worker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
         worker.DoWork += doWork;
         worker.ProgressChanged += (sender, e) => reports.Add((ProgressReport)e.UserState);
         worker.RunWorkerCompleted += (sender, e) =>
         {
             error = e.Error;
-            Application.ExitThread();
+            postQueue.Posted.CompleteAdding();
         };
-        // The reports and the end are posted to the context that RunWorkerAsync finds.
-        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-        worker.RunWorkerAsync();
-        Application.Run();
+        SynchronizationContext previous = SynchronizationContext.Current;
+        SynchronizationContext.SetSynchronizationContext(postQueue);
+        try
+        {
+            worker.RunWorkerAsync();
+            foreach (Action posted in postQueue.Posted.GetConsumingEnumerable())
+            {
+                posted();
+            }
+        }
+        finally
+        {
+            SynchronizationContext.SetSynchronizationContext(previous);
+        }
         if (error != null)
         {
             throw new Exception("DoWork failed", error);
