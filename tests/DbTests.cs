@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Gallerex.Sdk;
 using Gallerex.Sdk.Forms;
@@ -19,12 +21,31 @@ public class DbTests
         public string note { get; set; }
     }
 
+    /// <summary>
+    /// A public field for the key, values that need quotes or the invariant culture, and a nested
+    /// type after the last data member.
+    /// </summary>
+    public class FieldRecord
+    {
+        public int id;
+        public double rate { get; set; }
+        public QueryType kind { get; set; }
+        public char mark { get; set; }
+        public Guid uid { get; set; }
+
+        public class Part
+        {
+        }
+    }
+
     private class QueryRecordMappingConfig : TableMappingConfig
     {
         public QueryRecordMappingConfig()
         {
             TableDictionary.Add(typeof(QueryRecord), "query_record");
             PrimaryKeyListDictionary.Add(typeof(QueryRecord), new List<string> { "id" });
+            TableDictionary.Add(typeof(FieldRecord), "field_record");
+            PrimaryKeyListDictionary.Add(typeof(FieldRecord), new List<string> { "id" });
         }
     }
 
@@ -122,6 +143,29 @@ public class DbTests
         Assert.Equal("DELETE FROM query_record where id=3", queryBuilder.RemoveQuery(record));
         Assert.Equal("TRUNCATE TABLE query_record", queryBuilder.DeleteAllQuery(typeof(QueryRecord)));
         Assert.Contains("TRUNCATE TABLE query_record", File.ReadAllText(Path.Combine(Directory.GetCurrentDirectory(), "query.log")));
+    }
+
+    [Fact]
+    public void QueryBuilderReadsFieldsAndQuotesOrFormatsEachValue()
+    {
+        QueryBuilder queryBuilder = new QueryBuilder(new QueryRecordMappingConfig());
+        Guid uid = Guid.NewGuid();
+        FieldRecord record = new FieldRecord { id = 3, rate = 1.5, kind = QueryType.REPLACE, mark = '\'', uid = uid };
+        string values = "1.5,'REPLACE','\\'','" + uid + "',3";
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Assert.Equal("INSERT INTO field_record (rate,kind,mark,uid,id) values (" + values + ")", queryBuilder.InsertQuery(record));
+            Assert.Equal("INSERT INTO field_record (rate,kind,mark,uid,id) values (" + values + "),(" + values + ")",
+                queryBuilder.InsertQuery(new List<object> { record, record }).Single());
+            Assert.Equal("UPDATE field_record SET rate=1.5,kind='REPLACE',mark='\\'',uid='" + uid + "' where id=3", queryBuilder.UpdateQuery(record));
+            Assert.Equal("DELETE FROM field_record where id=3", queryBuilder.RemoveQuery(record));
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+        }
     }
 
     [Fact]

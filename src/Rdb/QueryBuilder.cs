@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Reflection;
+using System.Globalization;
 using System.Diagnostics;
 using MySql.Data.MySqlClient;
 
@@ -77,17 +78,17 @@ namespace Gallerex.Sdk.Rdb
                 MemberInfo memberInfo = memberInfos[i];
                 if (memberInfo.MemberType == MemberTypes.Property || memberInfo.MemberType == MemberTypes.Field)
                 {
-                    // InvokeMember is called with GetProperty, so values are read by member name
-                    // on the given object.
-                    Object value = type.InvokeMember(memberInfo.Name, System.Reflection.BindingFlags.GetProperty, null, obj, null);
+                    // InvokeMember is called with GetProperty and GetField, so values are read by
+                    // member name on the given object.
+                    Object value = type.InvokeMember(memberInfo.Name, System.Reflection.BindingFlags.GetProperty | System.Reflection.BindingFlags.GetField, null, obj, null);
                     columnStringBuilder.Append(memberInfo.Name);
 
-                    // Strings are escaped and quoted, DateTime values are formatted and quoted,
-                    // and null becomes the SQL keyword null. Any other value is written with its
-                    // ToString output.
-                    if (value is String)
+                    // Strings, chars, Guids and enum names are escaped and quoted, DateTime values
+                    // are formatted and quoted, and null becomes the SQL keyword null. Any other
+                    // value is written with its invariant-culture text.
+                    if (value is String || value is char || value is Guid || value is Enum)
                     {
-                        String str = value as String;
+                        String str = value.ToString();
                         str = MySqlHelper.EscapeString(str);
 
                         valueStringBuilder.Append('\'');
@@ -107,12 +108,11 @@ namespace Gallerex.Sdk.Rdb
                     }
                     else
                     {
-                        valueStringBuilder.Append(value);
+                        valueStringBuilder.Append(Convert.ToString(value, CultureInfo.InvariantCulture));
                     }
 
-                    // The comma check counts all members, methods included, so it only lines up
-                    // when no field or property is followed by a non-data member.
-                    if (i + 1 < memberInfos.Length)
+                    // A comma follows only when a field or property comes later in the members.
+                    if (memberInfos.Skip(i + 1).Any(m => m.MemberType == MemberTypes.Property || m.MemberType == MemberTypes.Field))
                     {
                         columnStringBuilder.Append(',');
                         valueStringBuilder.Append(',');
@@ -176,14 +176,14 @@ namespace Gallerex.Sdk.Rdb
             for (int i = 0; i < updateKeyList.Count; i++)
             {
                 String pk = updateKeyList[i];
-                Object value = type.InvokeMember(pk, System.Reflection.BindingFlags.GetProperty, null, obj, null);
+                Object value = type.InvokeMember(pk, System.Reflection.BindingFlags.GetProperty | System.Reflection.BindingFlags.GetField, null, obj, null);
 
                 queryStringBuilder.Append(pk);
                 queryStringBuilder.Append('=');
 
-                if (value is String)
+                if (value is String || value is char || value is Guid || value is Enum)
                 {
-                    String str = value as String;
+                    String str = value.ToString();
                     str = MySqlHelper.EscapeString(str);
 
                     queryStringBuilder.Append('\'');
@@ -203,7 +203,7 @@ namespace Gallerex.Sdk.Rdb
                 }
                 else
                 {
-                    queryStringBuilder.Append(value);
+                    queryStringBuilder.Append(Convert.ToString(value, CultureInfo.InvariantCulture));
                 }
 
                 if (i + 1 < updateKeyList.Count)
@@ -217,14 +217,14 @@ namespace Gallerex.Sdk.Rdb
             for (int i = 0; i < predicatedKeyList.Count; i++)
             {
                 String pk = predicatedKeyList[i];
-                Object value = type.InvokeMember(pk, System.Reflection.BindingFlags.GetProperty, null, obj, null);
+                Object value = type.InvokeMember(pk, System.Reflection.BindingFlags.GetProperty | System.Reflection.BindingFlags.GetField, null, obj, null);
 
                 queryStringBuilder.Append(pk);
                 queryStringBuilder.Append('=');
 
-                if (value is String)
+                if (value is String || value is char || value is Guid || value is Enum)
                 {
-                    String str = value as String;
+                    String str = value.ToString();
                     str = MySqlHelper.EscapeString(str);
 
                     queryStringBuilder.Append('\'');
@@ -244,7 +244,7 @@ namespace Gallerex.Sdk.Rdb
                 }
                 else
                 {
-                    queryStringBuilder.Append(value);
+                    queryStringBuilder.Append(Convert.ToString(value, CultureInfo.InvariantCulture));
                 }
 
                 if (i + 1 < predicatedKeyList.Count)
@@ -295,14 +295,14 @@ namespace Gallerex.Sdk.Rdb
             for (int i = 0; i < predicatedKeyList.Count; i++)
             {
                 String pk = predicatedKeyList[i];
-                Object value = type.InvokeMember(pk, System.Reflection.BindingFlags.GetProperty, null, obj, null);
+                Object value = type.InvokeMember(pk, System.Reflection.BindingFlags.GetProperty | System.Reflection.BindingFlags.GetField, null, obj, null);
 
                 queryStringBuilder.Append(pk);
                 queryStringBuilder.Append('=');
 
-                if (value is String)
+                if (value is String || value is char || value is Guid || value is Enum)
                 {
-                    String str = value as String;
+                    String str = value.ToString();
                     str = MySqlHelper.EscapeString(str);
 
                     queryStringBuilder.Append('\'');
@@ -322,7 +322,7 @@ namespace Gallerex.Sdk.Rdb
                 }
                 else
                 {
-                    queryStringBuilder.Append(value);
+                    queryStringBuilder.Append(Convert.ToString(value, CultureInfo.InvariantCulture));
                 }
 
                 if (i + 1 < predicatedKeyList.Count)
@@ -416,11 +416,11 @@ namespace Gallerex.Sdk.Rdb
                     MemberInfo memberInfo = memberInfos[i];
                     if (memberInfo.MemberType == MemberTypes.Property || memberInfo.MemberType == MemberTypes.Field)
                     {
-                        Object value = type.InvokeMember(memberInfo.Name, System.Reflection.BindingFlags.GetProperty, null, obj, null);
+                        Object value = type.InvokeMember(memberInfo.Name, System.Reflection.BindingFlags.GetProperty | System.Reflection.BindingFlags.GetField, null, obj, null);
                         
-                        if (value is String)
+                        if (value is String || value is char || value is Guid || value is Enum)
                         {
-                            String str = (String)value;
+                            String str = value.ToString();
                             str = MySqlHelper.EscapeString(str);
 
                             rowValueStringBuilder.Append('\'');
@@ -441,10 +441,10 @@ namespace Gallerex.Sdk.Rdb
                         }
                         else
                         {
-                            rowValueStringBuilder.Append(value);
+                            rowValueStringBuilder.Append(Convert.ToString(value, CultureInfo.InvariantCulture));
                         }
 
-                        if (i + 1 < memberInfos.Length)
+                        if (memberInfos.Skip(i + 1).Any(m => m.MemberType == MemberTypes.Property || m.MemberType == MemberTypes.Field))
                         {
                             rowValueStringBuilder.Append(',');
                         }
