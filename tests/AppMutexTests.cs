@@ -53,4 +53,17 @@ public class AppMutexTests
         Assert.True(CheckOnAnotherThread(name, captions));
         Assert.Single(captions);
     }
+
+    [Fact]
+    public void AGuardLeftByAnEndedOwnerIsTakenOver()
+    {
+        string name = "backend-test-" + Guid.NewGuid();
+        List<string> captions = new List<string>();
+        Thread owner = new Thread(() => new AppMutex(name).CheckDuplicateApp());
+        owner.Start();
+        owner.Join();
+
+        Assert.True(CheckOnAnotherThread(name, captions));
+        Assert.Empty(captions);
+    }
 }

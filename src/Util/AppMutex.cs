@@ -25,7 +25,18 @@ namespace Gallerex.Sdk.Util
             // once and shows the warning.
             mutex = new Mutex(false, name);
 
-            if (mutex.WaitOne(0, false) == false)
+            bool taken;
+            try
+            {
+                taken = mutex.WaitOne(0, false);
+            }
+            catch (AbandonedMutexException)
+            {
+                // The previous owner ended without releasing it, and this thread now holds it.
+                taken = true;
+            }
+
+            if (taken == false)
             {
                 String msg = ToolMessageContainer.Instance.GetMessage(ToolMessageCode.MSG_ERR_DUPLICATE_APP);
                 MessageBox.Show(msg, ToolDataContainer.ToolName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -42,14 +53,16 @@ namespace Gallerex.Sdk.Util
         #region IDisposable
 
         /// <summary>
-        /// Releases the mutex only when CheckDuplicateApp took it. ReleaseMutex still throws if
-        /// CheckDuplicateApp was called on another thread.
+        /// Releases the mutex only when CheckDuplicateApp took it, then closes its handle.
+        /// ReleaseMutex still throws if CheckDuplicateApp was called on another thread.
         /// </summary>
         public void Dispose()
         {
             if (mutex != null)
             {
                 mutex.ReleaseMutex();
+                mutex.Close();
+                mutex = null;
             }
         }
 
