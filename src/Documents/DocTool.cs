@@ -26,11 +26,13 @@ namespace Gallerex.Sdk.Documents
         {
             try
             {
-                XmlTextWriter xmlWriter = new XmlTextWriter(filename, System.Text.Encoding.UTF8);
-                XmlSerializer serializer = new XmlSerializer(typeof(T));
-                xmlWriter.Formatting = System.Xml.Formatting.Indented;
-                serializer.Serialize(xmlWriter, this);
-                xmlWriter.Close();
+                using (XmlTextWriter xmlWriter = new XmlTextWriter(filename, System.Text.Encoding.UTF8))
+                {
+                    XmlSerializer serializer = new XmlSerializer(typeof(T));
+                    xmlWriter.Formatting = System.Xml.Formatting.Indented;
+                    serializer.Serialize(xmlWriter, this);
+                    xmlWriter.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -53,13 +55,15 @@ namespace Gallerex.Sdk.Documents
 
             try
             {
-                XmlTextReader xmlReader = new XmlTextReader(filename);
-                // With no resolver, external DTDs and entities referenced by the file are not
-                // fetched.
-                xmlReader.XmlResolver = null;
-                XmlSerializer serializer = new XmlSerializer(typeof(T));
-                document = serializer.Deserialize(xmlReader) as T;
-                xmlReader.Close();
+                using (XmlTextReader xmlReader = new XmlTextReader(filename))
+                {
+                    // With no resolver, external DTDs and entities referenced by the file are not
+                    // fetched.
+                    xmlReader.XmlResolver = null;
+                    XmlSerializer serializer = new XmlSerializer(typeof(T));
+                    document = serializer.Deserialize(xmlReader) as T;
+                    xmlReader.Close();
+                }
             }
             catch (Exception ex)
             {
