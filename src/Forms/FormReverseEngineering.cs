@@ -94,12 +94,14 @@ namespace Gallerex.Sdk.Forms
 		private void button_MappingClass_ExportDir_Click(object sender, EventArgs e)
 		{
 			string description = ToolMessageContainer.Instance.GetMessage(ToolMessageCode.MSG_SELECT_EXPORT_DIR);
-			FolderBrowserDialog dialog = new FolderBrowserDialog();
-			dialog.Description = description;
-			dialog.SelectedPath = this.ExportDir;
-			if (dialog.ShowDialog() == DialogResult.OK)
+			using (FolderBrowserDialog dialog = new FolderBrowserDialog())
 			{
-				this.ExportDir = dialog.SelectedPath;
+				dialog.Description = description;
+				dialog.SelectedPath = this.ExportDir;
+				if (dialog.ShowDialog() == DialogResult.OK)
+				{
+					this.ExportDir = dialog.SelectedPath;
+				}
 			}
 		}
 
