@@ -98,9 +98,8 @@ namespace Gallerex.Sdk.Excel
                         }
 
                         ExcelImportTask<T> task = excelImportTaskList[i];
-                        // Forwards the task's ReportLog calls to this worker. The handler is added
-                        // each time the task passes through Import, so a task run twice gains a
-                        // second subscription.
+                        // Forwards the task's ReportLog calls to this worker while the task runs;
+                        // the handler is removed again after it.
                         task.onLogEventHandler += new ExcelImportTask<T>.OnLogEventHandler(OnLogEventHandler);
 
                         ReportProgressChanged(backgroundWorker, Percent, null, WorksheetName);
@@ -123,6 +122,8 @@ namespace Gallerex.Sdk.Excel
                             String message = String.Format("シート：[{0}]でエラー\n", WorksheetName);
                             ReportError(backgroundWorker, message, null);
                         }
+
+                        task.onLogEventHandler -= new ExcelImportTask<T>.OnLogEventHandler(OnLogEventHandler);
 
                         // Counts the tasks finished before this one. With 3 tasks it reports 0, 33
                         // and 66, then 100 on completion.
