@@ -19,9 +19,9 @@ public class CardComposerTests
         {
         }
 
-        public override void compose(PngImageCombine pngImageCombine, string type, BackgroundWorker backgroundWorker)
+        public override void compose(PngImageCombine pngImageCombine, string data, BackgroundWorker backgroundWorker)
         {
-            File.WriteAllText(Path.Combine(ExportRootPath, type + ".png"), type);
+            File.WriteAllText(Path.Combine(ExportRootPath, data + ".png"), data);
             if (CancelAfterFirst)
             {
                 backgroundWorker.CancelAsync();

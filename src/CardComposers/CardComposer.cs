@@ -9,10 +9,9 @@ using System.ComponentModel;
 namespace Gallerex.Sdk.CardComposers
 {
     /// <summary>
-    /// Base for composing one card image per entry of DataList. Type is the generic item parameter
-    /// here, not System.Type.
+    /// Base for composing one card image per entry of DataList.
     /// </summary>
-    public abstract class CardComposer<Type>
+    public abstract class CardComposer<T>
     {
         /// <summary>
         /// Alpha 0 with Magenta's RGB, so ARGB (0, 255, 0, 255) is a fully transparent color.
@@ -22,13 +21,13 @@ namespace Gallerex.Sdk.CardComposers
         protected string ResourceRootPath { get; set; }
         protected string ExportRootPath { get; set; }
 
-        protected List<Type> DataList { get; set; }
+        protected List<T> DataList { get; set; }
 
         protected int No { get; set; }
 
         private int Percent { get; set; }
 
-        public CardComposer(string resourceRootPath, string exportRootPath, List<Type> dataList)
+        public CardComposer(string resourceRootPath, string exportRootPath, List<T> dataList)
         {
             ResourceRootPath = resourceRootPath;
             ExportRootPath = exportRootPath;
@@ -64,16 +63,16 @@ namespace Gallerex.Sdk.CardComposers
                         break;
                     }
 
-                    Type type = DataList[i];
+                    T data = DataList[i];
 
-                    string desc = type.ToString();
+                    string desc = data.ToString();
 
                     // Percent -1 carries only the entry's ToString text, sent before that entry is
                     // composed.
                     reportProgressChanged(backgroundWorker, -1, null, desc);
 
                     // 合成
-                    compose(pngImageCombine, type, backgroundWorker);
+                    compose(pngImageCombine, data, backgroundWorker);
 
                     // Counts the entries finished before this one. With 4 entries it reports 0,
                     // 25, 50 and 75, and the 100 comes from reportProgressComplete.
@@ -87,7 +86,7 @@ namespace Gallerex.Sdk.CardComposers
         }
 
         // 合成処理
-        public abstract void compose(PngImageCombine pngImageCombine, Type type, BackgroundWorker backgroundWorker);
+        public abstract void compose(PngImageCombine pngImageCombine, T data, BackgroundWorker backgroundWorker);
 
         // プログレス取得
         protected void reportProgressChanged(BackgroundWorker backgroundWorker, int percent, String message, String desc)
