@@ -83,10 +83,8 @@ namespace Gallerex.Sdk.Documents
         /// </summary>
         protected bool GetModified<T>(List<T> docBaseList) where T : DocBase
         {
-            foreach (T iterator in docBaseList)
+            foreach (T docBase in docBaseList)
             {
-                DocBase docBase = iterator as DocBase;
-
                 if (docBase.Modified)
                 {
                     return true;
@@ -98,10 +96,8 @@ namespace Gallerex.Sdk.Documents
 
         protected void ResetModified<T>(List<T> docBaseList) where T : DocBase
         {
-            foreach (T iterator in docBaseList)
+            foreach (T docBase in docBaseList)
             {
-                DocBase docBase = iterator as DocBase;
-
                 if (docBase.Modified)
                 {
                     docBase.ResetModified();
