@@ -21,8 +21,7 @@ namespace Gallerex.Sdk.Excel
 
         protected int GetInteger(object obj)
         {
-            int defaultValue = 0;
-            return GetInteger(obj, defaultValue);
+            return GetInteger(obj, 0);
         }
 
         /// <summary>
@@ -44,15 +43,12 @@ namespace Gallerex.Sdk.Excel
 
             double doubleValue = (double)obj;
 
-            int ret = (int)doubleValue;
-
-            return ret;
+            return (int)doubleValue;
         }
 
         protected long GetLong(object obj)
         {
-            long defaultValue = 0;
-            return GetLong(obj, defaultValue);
+            return GetLong(obj, 0);
         }
 
         /// <summary>
@@ -72,15 +68,12 @@ namespace Gallerex.Sdk.Excel
 
             double doubleValue = (double)obj;
 
-            long ret = (long)doubleValue;
-
-            return ret;
+            return (long)doubleValue;
         }
 
         protected float GetFloat(object obj)
         {
-            float defaultValue = 0.0f;
-            return GetFloat(obj, defaultValue);
+            return GetFloat(obj, 0.0f);
         }
 
         /// <summary>
@@ -100,15 +93,12 @@ namespace Gallerex.Sdk.Excel
 
             double doubleValue = (double)obj;
 
-            float ret = (float)doubleValue;
-
-            return ret;
+            return (float)doubleValue;
         }
 
         protected string GetString(object obj)
         {
-            String defaultValue = "";
-            return GetString(obj, defaultValue);
+            return GetString(obj, "");
         }
 
         /// <summary>
@@ -121,8 +111,7 @@ namespace Gallerex.Sdk.Excel
                 return defaultValue;
             }
 
-            String ret = obj.ToString();
-            return ret;
+            return obj.ToString();
         }
 
         protected void ReportLog(string message, string desc)
