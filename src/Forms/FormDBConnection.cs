@@ -110,7 +110,6 @@ namespace Gallerex.Sdk.Forms
                 MySqlConnection connection = new MySqlConnection(connectString);
 
                 connection.Open();
-                MySqlDataAdapter ada = new MySqlDataAdapter("SELECT 1", connection);
                 connection.Close();
 
                 textBox_TestResult.Text = "OK";
