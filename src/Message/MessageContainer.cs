@@ -20,16 +20,16 @@ namespace Gallerex.Sdk.Message
         protected static Dictionary<T, DocMessage> LoadMessage(string yaml)
         {
             YamlSerializer yamlSerializer = new YamlSerializer();
-            Dictionary<T, DocMessage> DocMessageDictionary = null;
+            Dictionary<T, DocMessage> docMessageDictionary = null;
             using (StringReader sr = new StringReader(yaml))
             {
                 // Deserialize returns one object per YAML document, and only the first is used. If
                 // its shape does not match, the as cast gives null.
                 object[] objs = yamlSerializer.Deserialize(sr, typeof(Dictionary<T, DocMessage>));
-                DocMessageDictionary = objs[0] as Dictionary<T, DocMessage>;
+                docMessageDictionary = objs[0] as Dictionary<T, DocMessage>;
             }
 
-            return DocMessageDictionary;
+            return docMessageDictionary;
         }
 
         protected class DocMessage
