@@ -224,7 +224,6 @@ namespace Gallerex.Sdk.Rdb
 
                     // 1000개씩
                     int offset = 0;
-                    int numBatch = 0;
                     while (offset < dataList.Count)
                     {
                         // The last batch is the remainder. For 2500 records the batches are 1000,
@@ -247,7 +246,6 @@ namespace Gallerex.Sdk.Rdb
                         UpdateDB(backgroundWorker, connectionString, sqlList, rangeDataList.Count, type, percent);
 
                         offset += 1000;
-                        numBatch++;
                     }
 
                     // A type is listed as updated even when some of its batches failed, because
@@ -300,9 +298,7 @@ namespace Gallerex.Sdk.Rdb
             }
             
             JavaScriptSerializer serializer = new JavaScriptSerializer();
-            String data = serializer.Serialize(nameList);
-            
-            return data;
+            return serializer.Serialize(nameList);
         }
         #endregion
 
