@@ -257,11 +257,11 @@ namespace Gallerex.Sdk.Rdb
 
             // The history row uses its own mapping config, so DataMasterHistory need not be in
             // TableMappingConfig.
-            QueryBuilder queryBuilder2 = new QueryBuilder(new MasterHistoryTableMappingConfig());
+            QueryBuilder historyQueryBuilder = new QueryBuilder(new MasterHistoryTableMappingConfig());
             String name = Environment.UserName;
             String computer_name = Environment.MachineName;
-            Type type2 = typeof(DataMasterHistory);
-            String content = setupUpdateContext(updatedTypeList);
+            Type historyType = typeof(DataMasterHistory);
+            String content = setupUpdateContent(updatedTypeList);
             DataMasterHistory dataMasterHistory = new DataMasterHistory() 
             {
                 machine_name = computer_name,
@@ -272,10 +272,10 @@ namespace Gallerex.Sdk.Rdb
             };
 
             sqlList.Clear();
-            sqlList.Add(queryBuilder2.InsertQuery(dataMasterHistory));
+            sqlList.Add(historyQueryBuilder.InsertQuery(dataMasterHistory));
 
             // Uses the percent of the last type. If TypeList is empty this stays 0.
-            UpdateDB(backgroundWorker, connectionString, sqlList, 1, type2, percent);
+            UpdateDB(backgroundWorker, connectionString, sqlList, 1, historyType, percent);
 
             OnReportUpdateDBProgressChanged(backgroundWorker, percent, "all update complete...\n");
             OnReportUpdateDBProgressComplete(backgroundWorker);
@@ -286,7 +286,7 @@ namespace Gallerex.Sdk.Rdb
         /// Builds a JSON array of table names from each type's static TABLE_NAME field. A type
         /// without that field throws here.
         /// </summary>
-        private String setupUpdateContext(List<Type> typeList)
+        private String setupUpdateContent(List<Type> typeList)
         {
             List<String> nameList = new List<String>();
 
