@@ -40,8 +40,7 @@ namespace Gallerex.Sdk.Rdb
         /// </summary>
         public static String dateTimeString(DateTime dateTime)
         {
-            var s = dateTime.ToString("yyyy-MM-dd HH:mm:ss");
-            return s;
+            return dateTime.ToString("yyyy-MM-dd HH:mm:ss");
 
         }
 
@@ -59,8 +58,7 @@ namespace Gallerex.Sdk.Rdb
         public static String MakeConnectString(string server, string user, string password, string databaseName)
         {
             // Pooling is off, so each UpdateDB call opens a new physical connection.
-            string connectionString = String.Format("Server={0};User id={1}; Password={2}; database={3}; pooling=false", server, user, password, databaseName);
-            return connectionString;
+            return String.Format("Server={0};User id={1}; Password={2}; database={3}; pooling=false", server, user, password, databaseName);
         }
         
         public String InsertQuery(object obj)
@@ -359,14 +357,12 @@ namespace Gallerex.Sdk.Rdb
 
         public List<String> InsertQuery(List<object> list)
         {
-            List<String> sqlList = GetQuery(list, QueryType.INSERT);
-            return sqlList;
+            return GetQuery(list, QueryType.INSERT);
         }
 
         public List<String> ReplaceQuery(List<object> list)
         {
-            List<String> sqlList = GetQuery(list, QueryType.REPLACE);
-            return sqlList;
+            return GetQuery(list, QueryType.REPLACE);
         }
 
         /// <summary>
@@ -382,7 +378,6 @@ namespace Gallerex.Sdk.Rdb
                 return sqlList;
             }
             Type type = list[0].GetType();
-            int count = list.Count;
             String tableName = tableMappingConfig.TableDictionary[type];
 
             List<String> columnList = GetColumnsList(type);
@@ -489,8 +484,6 @@ namespace Gallerex.Sdk.Rdb
         {
             List<String> columnList = new List<String>();
             MemberInfo[] memberInfos = type.GetMembers(BindingFlags.Instance | BindingFlags.Public);
-
-            StringBuilder addQueryStringBuilder = new StringBuilder();
 
 
             for (int i = 0; i < memberInfos.Length; i++)
