@@ -15,7 +15,7 @@ namespace Gallerex.Sdk.Rdb
     /// </summary>
     public class QueryBuilder
     {
-        private static DefaultTraceListener dtl
+        private static DefaultTraceListener traceListener
         {
             get;
             set;
@@ -30,8 +30,8 @@ namespace Gallerex.Sdk.Rdb
         static QueryBuilder()
         {
             String path = System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), "query.log");
-            dtl = Trace.Listeners["Default"] as DefaultTraceListener;
-            dtl.LogFileName = path;
+            traceListener = Trace.Listeners["Default"] as DefaultTraceListener;
+            traceListener.LogFileName = path;
         }
 
         /// <summary>
@@ -52,7 +52,7 @@ namespace Gallerex.Sdk.Rdb
         private void TraceQuery(String query)
         {
             String message = String.Format("[{0}] {1}", DateTime.Now, query);
-            dtl.WriteLine(message);
+            traceListener.WriteLine(message);
         }
 
         public static String MakeConnectString(string server, string user, string password, string databaseName)
