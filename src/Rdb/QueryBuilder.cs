@@ -173,10 +173,10 @@ namespace Gallerex.Sdk.Rdb
 
             for (int i = 0; i < updateKeyList.Count; i++)
             {
-                String pk = updateKeyList[i];
-                Object value = type.InvokeMember(pk, System.Reflection.BindingFlags.GetProperty | System.Reflection.BindingFlags.GetField, null, obj, null);
+                String key = updateKeyList[i];
+                Object value = type.InvokeMember(key, System.Reflection.BindingFlags.GetProperty | System.Reflection.BindingFlags.GetField, null, obj, null);
 
-                queryStringBuilder.Append(pk);
+                queryStringBuilder.Append(key);
                 queryStringBuilder.Append('=');
 
                 if (value is String || value is char || value is Guid || value is Enum)
