@@ -346,7 +346,7 @@ namespace Gallerex.Sdk.Util
         private ComboBox comboBox;
 
         protected CodeProperty(ComboBox comboBox)
-            : this(comboBox, document => true)
+            : this(comboBox, code => true)
         {
         }
 
@@ -558,7 +558,7 @@ namespace Gallerex.Sdk.Util
         private CheckedListBox checkedListBox;
 
         protected DocCodeCheckedListBoxProperty(CheckedListBox checkedListBox)
-            : this(checkedListBox, document => true)
+            : this(checkedListBox, code => true)
         {
         }
 
