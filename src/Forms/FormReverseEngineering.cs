@@ -112,7 +112,6 @@ namespace Gallerex.Sdk.Forms
 		/// </summary>
 		private void button_OK_Click(object sender, EventArgs e)
 		{
-			MessageBoxIcon messageBoxIcon = MessageBoxIcon.Exclamation;
 			string message = null;
 
 			// The message == null guards make the first missing field the one reported.
@@ -128,7 +127,7 @@ namespace Gallerex.Sdk.Forms
 			if (message != null)
 			{
 				MessageBox.Show(message, ToolDataContainer.ToolName,
-                    MessageBoxButtons.OK, messageBoxIcon);
+                    MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				// Resetting to None keeps the dialog open so the user can fill in the field.
 				this.DialogResult = System.Windows.Forms.DialogResult.None;
 				return;
