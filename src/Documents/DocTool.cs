@@ -31,7 +31,6 @@ namespace Gallerex.Sdk.Documents
                     XmlSerializer serializer = new XmlSerializer(typeof(T));
                     xmlWriter.Formatting = System.Xml.Formatting.Indented;
                     serializer.Serialize(xmlWriter, this);
-                    xmlWriter.Close();
                 }
             }
             catch (Exception ex)
@@ -62,7 +61,6 @@ namespace Gallerex.Sdk.Documents
                     xmlReader.XmlResolver = null;
                     XmlSerializer serializer = new XmlSerializer(typeof(T));
                     document = serializer.Deserialize(xmlReader) as T;
-                    xmlReader.Close();
                 }
             }
             catch (Exception ex)
